@@ -1,0 +1,2 @@
+/// <summary> A parameterless callback. </summary>
+public delegate void Invokable();

@@ -1,0 +1,11 @@
+using UnityEngine;
+using System.Xml.Serialization;
+
+/// <summary>
+/// Serializable holder for one PadButton array, since Unity cannot serialize nested arrays.
+/// </summary>
+[System.Serializable]
+public class PadButtonArray
+{
+    public PadButton[] PBArray;
+}
