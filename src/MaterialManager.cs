@@ -29,6 +29,7 @@ public class MaterialManager : MonoBehaviour {
 
     void CloneToList(Material material, List<Material> materialList)
     {
+        materialList.Add(new Material(material));
     }
 
     /// <summary>

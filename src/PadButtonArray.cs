@@ -7,5 +7,5 @@ using System.Xml.Serialization;
 [System.Serializable]
 public class PadButtonArray
 {
-    public PadButton[] PBArray;
+    public PadButtonClick[] PBArray;
 }

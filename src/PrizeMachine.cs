@@ -239,7 +239,7 @@ public class PrizeMachine : MonoBehaviour
     void PlaySound(AudioClip clip)
     {
         audioSource.clip = clip;
-        audioSource.volume = PlayerPrefs.GetFloat("SoundVolume", 1f);
+        audioSource.volume = PlayerPrefs.GetInt("SoundVolume", 1);
         // Stop before Play restarts the clip even if it is already playing.
         audioSource.Stop();
         audioSource.Play();

@@ -25,6 +25,7 @@ public class PrizeWonAnimation : MonoBehaviour {
 
     private void Update() {
         if (working) {
+            Scaling();
         }
     }
 

@@ -15,9 +15,6 @@ public class UVScroller : MonoBehaviour
     private float y = 0f;
 
 
-    /// <summary>
-    /// Start and Update are empty, so this component changes nothing at runtime.
-    /// </summary>
     void Start()
     {
 
@@ -25,6 +22,8 @@ public class UVScroller : MonoBehaviour
 
     void Update()
     {
-        
+        x += xSpeed * Time.deltaTime;
+        y += ySpeed * Time.deltaTime;
+        GetComponent<Renderer>().material.mainTextureOffset = new Vector2(x, y);
     }
 }

@@ -159,6 +159,7 @@ namespace JalvoVio.Internal.Ads
         public void ShowFullscreenAd()
         {
             Debug.Log("====>显示插屏");
+            IronSource.Agent.showInterstitial();
         }
         public void RequestInterstitial()
         {

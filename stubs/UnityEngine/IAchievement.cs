@@ -1,0 +1,8 @@
+// Stand-in for the Unity engine: an achievement as the social platform hands it back.
+namespace UnityEngine
+{
+    public interface IAchievement
+    {
+        string id { get; }
+    }
+}
