@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Xml.Serialization;
 
 /// <summary>
-/// Serializable holder for one PadButton array, since Unity cannot serialize nested arrays.
+/// Serializable holder for one PadButtonClick array, since Unity cannot serialize nested arrays.
 /// </summary>
 [System.Serializable]
 public class PadButtonArray
