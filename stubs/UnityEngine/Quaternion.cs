@@ -76,10 +76,5 @@ namespace UnityEngine
                 return new Vector3(Mathf.Repeat(ex, 360), Mathf.Repeat(ey, 360), Mathf.Repeat(ez, 360));
             }
         }
-
-        public override string ToString()
-        {
-            return "(" + x.ToString("F5") + ", " + y.ToString("F5") + ", " + z.ToString("F5") + ", " + w.ToString("F5") + ")";
-        }
     }
 }
