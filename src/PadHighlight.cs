@@ -572,18 +572,18 @@ public class PadHighlight : MonoBehaviour
         {
             if (IntSelect != StoreMenu.Length - 1)
             {
-                // Scroll is chosen from the index before the step: above 2 goes to the top, below
-                // 2 to the bottom, and exactly 2 is left alone.
+                // Scroll is chosen from the index before the step: above 2 goes to the bottom, below
+                // 2 to the top, and exactly 2 is left alone.
                 if (IntSelect > 2 && IntSelect != StoreMenu.Length - 1)
                 {
                     Canvas.ForceUpdateCanvases();
-                    ScrollList.GetComponent<UnityEngine.UI.ScrollRect>().verticalNormalizedPosition = 1.0f;
+                    ScrollList.GetComponent<UnityEngine.UI.ScrollRect>().verticalNormalizedPosition = 0.0f;
                     Canvas.ForceUpdateCanvases();
                 }
                 else if (IntSelect < 2)
                 {
                     Canvas.ForceUpdateCanvases();
-                    ScrollList.GetComponent<UnityEngine.UI.ScrollRect>().verticalNormalizedPosition = 0.0f;
+                    ScrollList.GetComponent<UnityEngine.UI.ScrollRect>().verticalNormalizedPosition = 1.0f;
                     Canvas.ForceUpdateCanvases();
                 }
                 EarlierSelect = IntSelect;
@@ -642,10 +642,10 @@ public class PadHighlight : MonoBehaviour
             analogEnable = false;
             Invoke("EnableAnalog", 0.3f);
         }
-        else
+        else if (!pc.isPressed(ControllerButtons.RIGHT) && !pc.isPressed(ControllerButtons.LEFT) && !pc.isPressed(ControllerButtons.UP) && !pc.isPressed(ControllerButtons.DOWN))
         {
-            // Any frame without rightward input re-enables InputEnabled here, which ends a lock
-            // set by a move in any direction.
+            // Once no d-pad direction is held, InputEnabled comes back at once, so the lock only
+            // spaces the steps of a held direction.
             ResetInput();
         }
 

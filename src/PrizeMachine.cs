@@ -203,9 +203,9 @@ public class PrizeMachine : MonoBehaviour
             Vector3 pos = Vector3.zero;
             pos.x = newPositionX;
             prizeItemInteraction.transform.localPosition = pos;
-            // Tile x shows prizeList[(int)value - howManySpawn / 2 + x]. The centre tile shows
-            // prizeList[(int)value - 1].
-            var index = ((int)value)- (howManySpawn / 2)+1+x;
+            // Tile x shows prizeList[(int)value - howManySpawn / 2 + x], from the list's end while
+            // that is below 0 early in the spin. The centre tile shows prizeList[(int)value - 1].
+            var index = (((int)value)- (howManySpawn / 2)+x+prizeList.Count) % prizeList.Count + 1;
             
             prizeItemInteraction.ammountText.text = prizeList[index-1].GetAmmountAsString();
             prizeItemInteraction.iconImage.sprite = prizeList[index - 1].GetIconSprite();

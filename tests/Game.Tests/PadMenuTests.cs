@@ -135,6 +135,14 @@ public class PadMenuTests : EngineTest
         Assert.Equal(3, pad.IntSelect);
         EngineHost.Run(0.4f, 0.1f);
         Assert.Equal(2, pad.IntSelect);
+
+        Input.SetAxis("LEFTX", 0f);
+        EngineHost.Run(1f, 0.1f);
+        Input.SetKey(KeyCode.JoystickButton0 + (int)ControllerButtons.LEFT, true);
+        EngineHost.Run(0.5f, 0.1f);
+        Assert.Equal(3, pad.IntSelect);
+        EngineHost.Run(0.5f, 0.1f);
+        Assert.Equal(4, pad.IntSelect);
     }
 
     [Fact]
@@ -185,6 +193,17 @@ public class PadMenuTests : EngineTest
         Assert.Equal(0, pad.IntSelect);
         Press(ControllerButtons.UP);
         Assert.Equal(7, pad.IntSelect);
+
+        for (int i = 0; i < 6; i++)
+        {
+            Press(ControllerButtons.RIGHT);
+        }
+        Press(ControllerButtons.LEFT);
+        Press(ControllerButtons.LEFT);
+        Assert.Equal(3, pad.IntSelect);
+        Assert.Equal(1f, scroll.verticalNormalizedPosition);
+        Press(ControllerButtons.LEFT);
+        Assert.Equal(0f, scroll.verticalNormalizedPosition);
     }
 
     [Fact]

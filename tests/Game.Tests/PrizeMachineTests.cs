@@ -39,6 +39,7 @@ public class PrizeMachineTests : EngineTest
     {
         EngineHost.SetField(Prize("Coins"), "probablility", 0f);
         GameManager.WorldsInfo.worldItemInfoList.ForEach(world => world.isBought = true);
+        EngineHost.SetField(Child(prizeMenu, "PrizeMachine").GetComponent<PrizeMachine>(), "selectedCurveOverTime", AnimationCurve.Linear(0, 0, 1, 1));
         Spin();
         Assert.True(GameManager.ShipsInfo.GetShipItemInfo(ShipEnum.SecondShip).isBought);
         Assert.Equal(1, PlayerPrefs.GetInt("SHIP_BOUGHT_SecondShip"));
