@@ -25,7 +25,6 @@ public class BlockDetails : MonoBehaviour {
     /// </summary>
     public GameObject GetPlane()
     {
-        GameObject plane = transform.Find("Plane").gameObject;
-        return plane;
+        return transform.Find("Plane").gameObject;
     }
 }

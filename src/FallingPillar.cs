@@ -126,13 +126,11 @@ public class FallingPillar : MonoBehaviour {
         float value = motionCurve.Evaluate(phase);
         value *= DegreesToRotate;
 
-        float degrees = value;
-
         // Once the player has passed, the block holds the last angle it reached instead of
         // following the curve.
         if (distance > 0)
         {
-            rotate(degrees);
+            rotate(value);
         }
         else
         {

@@ -180,8 +180,7 @@ public class PrizeMachine : MonoBehaviour
             GameObject obj = Instantiate(prizeItemPrefab);
             obj.transform.SetParent(content.transform);
             obj.transform.localScale = new Vector3(1, 1, 1);
-            PrizeItemInteraction instance = obj.GetComponent<PrizeItemInteraction>();
-            prizeItemInteractionList.Add(instance);
+            prizeItemInteractionList.Add(obj.GetComponent<PrizeItemInteraction>());
         }
 
         // Every tile is assumed to be as wide as the first. Requires howManySpawn of at least 1.

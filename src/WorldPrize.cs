@@ -97,10 +97,9 @@ public class WorldPrize : Prize
     {
         worldItemInteractionList = new List<WorldItemInteraction>();
         // Only objects present when this Awake runs are found. Ones created later are never named.
-        var thingies = FindObjectsOfType<WorldItemInteraction>();
-        foreach( var thing in thingies)
+        foreach( var worldItemInteraction in FindObjectsOfType<WorldItemInteraction>())
         {
-            worldItemInteractionList.Add(thing);
+            worldItemInteractionList.Add(worldItemInteraction);
         }
     }
 
