@@ -30,7 +30,7 @@ public class ObjectsContainer{
     }
     private void fill(){
         for(int i = 0; i < defaultObjectsCopy; i++){
-            objects.Add((GameObject)GameObject.Instantiate(prefab, Vector3.zero, Quaternion.identity));
+            objects.Add(GameObject.Instantiate(prefab, Vector3.zero, Quaternion.identity));
             // Indexing by i holds only because the list starts empty.
             objects[i].transform.parent = deactiveObjectsContainer;
             objects[i].SetActive(false);
@@ -61,7 +61,7 @@ public class ObjectsContainer{
         }
         // With no free copy, the pool grows by one; this new copy has no parent until it is
         // returned.
-        objects.Add((GameObject)GameObject.Instantiate(prefab, Vector3.zero, Quaternion.identity));
+        objects.Add(GameObject.Instantiate(prefab, Vector3.zero, Quaternion.identity));
         return objects[objects.Count -1];
     }
 }

@@ -73,7 +73,7 @@ public class PadHighlight : MonoBehaviour
     private void Awake()
     {
         ScrollList = GameObject.FindGameObjectWithTag("ScrollPanel");
-        ButtonHelper = FindObjectOfType(typeof(BuyButtonsVisual)) as BuyButtonsVisual;
+        ButtonHelper = FindObjectOfType<BuyButtonsVisual>();
     }
 
     private void EnableAnalog()

@@ -1,6 +1,5 @@
 // Stand-in for the Unity engine: the base of every engine object. A destroyed object compares
 // equal to null and converts to false, as in Unity.
-using System;
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -73,10 +72,10 @@ namespace UnityEngine
             return EngineHost.Instantiate(original, parent, false);
         }
 
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
-            Object copy = EngineHost.Instantiate(original, null, false);
-            Transform transform = copy is GameObject go ? go.transform : ((Component)copy).transform;
+            T copy = EngineHost.Instantiate(original, null, false);
+            Transform transform = copy is GameObject go ? go.transform : (copy as Component).transform;
             transform.position = position;
             transform.rotation = rotation;
             return copy;
@@ -84,14 +83,9 @@ namespace UnityEngine
 
         public static T FindObjectOfType<T>() where T : Object
         {
-            return (T)FindObjectOfType(typeof(T));
-        }
-
-        public static Object FindObjectOfType(Type type)
-        {
-            foreach (Object found in EngineHost.FindActive(type))
+            foreach (Object found in EngineHost.FindActive(typeof(T)))
             {
-                return found;
+                return (T)found;
             }
             return null;
         }
